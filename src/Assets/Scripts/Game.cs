@@ -8,7 +8,7 @@ using System;
 public class Game : MonoBehaviour
 {
     public System.Random random = new System.Random();
-    public float Timer;
+    public float Timer = 90f;
     public Text timerText;
 
     public string[] playersRandom = { "mainPlayer_0", "mainPlayer_1", "mainPlayer_2", "mainPlayer_3", "mainPlayer_4", "mainPlayer_5", "player_1", "player_2", "player_3", "player_4", "player_5", "player_6" };
