@@ -11,7 +11,7 @@ public class Game : MonoBehaviour
     public float Timer = 90f;
     public Text timerText;
 
-    public string[] playersRandom = { "mainPlayer_0", "mainPlayer_1", "mainPlayer_2", "mainPlayer_3", "mainPlayer_4", "mainPlayer_5", "player_1", "player_2", "player_3", "player_4", "player_5", "player_6" };
+    public string[] playersRandom = { "mainPlayer_0", "mainPlayer_1", "mainPlayer_2", "mainPlayer_3", "mainPlayer_4", "mainPlayer_5", "mainPlayer_6", "player_1", "player_2", "player_3", "player_4", "player_5", "player_6" };
     public bool question;
     public int doNotTrueAnswer;
     public GameObject winPanel;
