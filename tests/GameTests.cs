@@ -79,7 +79,11 @@ public class GameTests
         Assert.DoesNotContain("Menu.loadGame", p.Run("Menu.Play"));
         Assert.Contains("Menu.WahtPlay", p.Run("Menu.HowPlay"));
         Assert.DoesNotContain("Menu.WahtPlay", p.Run("Menu.HowPlay"));
+        p.Get<Menu>().random = new System.Random(5); // draws 4,4,4,6,5 first: no Biology, so no lesson counts yet
         p.Run("Menu.NewGame");
+        p.Run("wait 0.02");
+        var flags = p.Get<SaveGame>();
+        Assert.Equal(new[] { false, false, false, false, false }, new[] { flags.l1, flags.l2, flags.l3, flags.l4, flags.l5 });
         WaitFor(s => s.Contains("Menu.slider: 1"), 60);
         WaitFor(s => Scene > 2, 5);
         var plan = new[] { "L1", "L2", "L3", "L4", "L5" }.Select(PlayerPrefs.GetInt).ToArray();

@@ -80,26 +80,26 @@ public class SaveGame : MonoBehaviour {
 			GetComponent<Menu> ().RandomLessons ();
 		}
 
-		if (less1 == 4 || less2 == 4 || less3 == 4 || less4 == 4 || less5 == 4 && l1 && GetComponent<Menu> ().loadingTrue) {
+		if ((less1 == 4 || less2 == 4 || less3 == 4 || less4 == 4 || less5 == 4) && l1 && GetComponent<Menu> ().loadingTrue) {
 			l2 = true;
 		} else if (saveLessons && GetComponent<Menu> ().loadingTrue) {
 			GetComponent<Menu> ().RandomLessons ();
 		}
 
-		if (less1 == 5 || less2 == 5 || less3 == 5 || less4 == 5 || less5 == 5 && l1 && l2 && GetComponent<Menu> ().loadingTrue) {
+		if ((less1 == 5 || less2 == 5 || less3 == 5 || less4 == 5 || less5 == 5) && l1 && l2 && GetComponent<Menu> ().loadingTrue) {
 			l3 = true;
 		} else if (saveLessons && GetComponent<Menu> ().loadingTrue) {
 			GetComponent<Menu> ().RandomLessons ();
 		}
 
 
-		if (less1 == 6 || less2 == 6 || less3 == 6 || less4 == 6 || less5 == 6 && l1 && l2 && l3 && GetComponent<Menu> ().loadingTrue) {
+		if ((less1 == 6 || less2 == 6 || less3 == 6 || less4 == 6 || less5 == 6) && l1 && l2 && l3 && GetComponent<Menu> ().loadingTrue) {
 			l4 = true;
 		} else if (saveLessons && GetComponent<Menu> ().loadingTrue) {
 			GetComponent<Menu> ().RandomLessons ();
 		}
 			
-		if (less1 == 7 || less2 == 7 || less3 == 7 || less4 == 7 || less5 == 7 && l1 && l2 && l3 && l4 && GetComponent<Menu> ().loadingTrue) {
+		if ((less1 == 7 || less2 == 7 || less3 == 7 || less4 == 7 || less5 == 7) && l1 && l2 && l3 && l4 && GetComponent<Menu> ().loadingTrue) {
 			l5 = true;
 		} else if (saveLessons && GetComponent<Menu> ().loadingTrue) {
 			GetComponent<Menu> ().RandomLessons ();
