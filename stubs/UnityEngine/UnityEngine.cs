@@ -64,6 +64,10 @@ namespace UnityEngine
         {
             this.r = r; this.g = g; this.b = b; this.a = a;
         }
+
+        public static Color green => new Color(0f, 1f, 0f, 1f);
+        public static Color yellow => new Color(1f, 0.92f, 0.016f, 1f);
+        public static Color red => new Color(1f, 0f, 0f, 1f);
     }
 
     public static class Random

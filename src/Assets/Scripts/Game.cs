@@ -203,8 +203,7 @@ public class Game : MonoBehaviour
             }
         }
 
-        string gameTimer = (Timer % 90).ToString("f0");
-        timerText.text = gameTimer;
+        timerText.text = (Timer % 90).ToString("f0");
 
         if (GetComponent<SaveSettings>().toggle == 0)
         {

@@ -23,14 +23,14 @@ public class Questions : MonoBehaviour
     public float timerOnAnswer = 15f;
     public Text timerText;
 
-    private List<object> questionList;
+    private List<QuestionList> questionList;
     public QuestionList crntQ;
 
     public void Start()
     {
         playerScript = GameObject.Find("S_00");
         gameScript = GameObject.Find("GameManager");
-        questionList = new List<object>(questions);
+        questionList = new List<QuestionList>(questions);
         questionGenerate();
     }
 
@@ -39,7 +39,7 @@ public class Questions : MonoBehaviour
         if (questionList.Count > 0)
         {
             randomQuestion = UnityEngine.Random.Range(0, questionList.Count);
-            crntQ = questionList[randomQuestion] as QuestionList;
+            crntQ = questionList[randomQuestion];
             questionText.text = crntQ.question;
             List<string> answerList = new List<string>(crntQ.answers);
             for (int i = 0; i < crntQ.answers.Length; i++)
@@ -57,22 +57,22 @@ public class Questions : MonoBehaviour
 
     public void answersButton(int index)
     {
-        if (answersText[index].text.ToString() == crntQ.answers[0])
+        if (answersText[index].text == crntQ.answers[0])
         {
             playerScript.GetComponent<S_00>().answerPlayerText = 0;
             playerScript.GetComponent<S_00>().answerPlayer = 1;
         }
-        if (answersText[index].text.ToString() == crntQ.answers[1])
+        if (answersText[index].text == crntQ.answers[1])
         {
             playerScript.GetComponent<S_00>().answerPlayerText = 1;
             playerScript.GetComponent<S_00>().answerPlayer = 2;
         }
-        if (answersText[index].text.ToString() == crntQ.answers[2])
+        if (answersText[index].text == crntQ.answers[2])
         {
             playerScript.GetComponent<S_00>().answerPlayerText = 2;
             playerScript.GetComponent<S_00>().answerPlayer = 2;
         }
-        if (answersText[index].text.ToString() == crntQ.answers[3])
+        if (answersText[index].text == crntQ.answers[3])
         {
             playerScript.GetComponent<S_00>().answerPlayerText = 3;
             playerScript.GetComponent<S_00>().answerPlayer = 2;
@@ -100,20 +100,19 @@ public class Questions : MonoBehaviour
         if (playerScript.GetComponent<S_00>().Timer == 8)
         {
             timerOnAnswer -= Time.fixedDeltaTime;
-            string timerText1 = (timerOnAnswer % 20).ToString("f1");
-            timerText.text = timerText1;
+            timerText.text = (timerOnAnswer % 20).ToString("f1");
         }
         if (timerOnAnswer <= 20 && timerOnAnswer >= 8)
         {
-            timerText.color = new Color(0 / 255f, 255 / 255f, 0 / 255f, 255 / 255f);
+            timerText.color = Color.green;
         }
         if (timerOnAnswer <= 8 && timerOnAnswer >= 3)
         {
-            timerText.color = new Color(1f, 0.92f, 0.016f, 1f);
+            timerText.color = Color.yellow;
         }
         if (timerOnAnswer <= 3 && timerOnAnswer >= 0)
         {
-            timerText.color = new Color(255 / 255f, 0 / 255f, 0 / 255f, 255 / 255f);
+            timerText.color = Color.red;
         }
         if (timerOnAnswer < 0.01f)
         {
