@@ -71,7 +71,7 @@ public class S_00 : MonoBehaviour
         {
             if(answerPlayerText == 0)
             {
-                talkText.text =  "" + gameScript.GetComponent<Questions>().crntQ.answers[0];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[0];
             }
             answerPlayer = 0;
         }
@@ -96,15 +96,15 @@ public class S_00 : MonoBehaviour
             gameScript.GetComponent<Game>().doNotTrueAnswer += 1;
             if(answerPlayerText == 1)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[1];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[1];
             }
             if (answerPlayerText == 2)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[2];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[2];
             }
             if (answerPlayerText == 3)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[3];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[3];
             }
             if(timerIsEnd == true)
             {

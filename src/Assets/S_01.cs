@@ -57,7 +57,7 @@ public class S_01 : MonoBehaviour
         {
             if(answerPlayer == 1)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[0];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[0];
             }
             trueFalse = true;
             Timer = 1;
@@ -74,7 +74,7 @@ public class S_01 : MonoBehaviour
         {
             if(answerPlayer == 2)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[1];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[1];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -82,7 +82,7 @@ public class S_01 : MonoBehaviour
 
             if (answerPlayer == 3)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[2];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[2];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -90,7 +90,7 @@ public class S_01 : MonoBehaviour
 
             if (answerPlayer == 4)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[3];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[3];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;

@@ -58,7 +58,7 @@ public class S_02 : MonoBehaviour
         {
             if (answerPlayer == 1)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[0];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[0];
             }
             trueFalse = true;
             Timer = 1;
@@ -75,7 +75,7 @@ public class S_02 : MonoBehaviour
         {
             if (answerPlayer == 2)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[1];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[1];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -83,7 +83,7 @@ public class S_02 : MonoBehaviour
 
             if (answerPlayer == 3)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[2];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[2];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -91,7 +91,7 @@ public class S_02 : MonoBehaviour
 
             if (answerPlayer == 4)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[3];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[3];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;

@@ -56,7 +56,7 @@ public class S_06 : MonoBehaviour
         {
             if (answerPlayer == 1)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[0];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[0];
             }
             trueFalse = true;
             Timer = 1;
@@ -73,7 +73,7 @@ public class S_06 : MonoBehaviour
         {
             if (answerPlayer == 2)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[1];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[1];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -81,7 +81,7 @@ public class S_06 : MonoBehaviour
 
             if (answerPlayer == 3)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[2];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[2];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;
@@ -89,7 +89,7 @@ public class S_06 : MonoBehaviour
 
             if (answerPlayer == 4)
             {
-                talkText.text = "" + gameScript.GetComponent<Questions>().crntQ.answers[3];
+                talkText.text = gameScript.GetComponent<Questions>().crntQ.answers[3];
                 answerPlayer = 0;
                 trueFalse = false;
                 Timer = 3;

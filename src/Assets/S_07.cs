@@ -124,7 +124,7 @@ public class S_07 : MonoBehaviour
         {
             if(whatPlayer == 1)
             {
-                textTalk1.text = "" + gameScript.GetComponent<SaveSettings>().nick;
+                textTalk1.text = gameScript.GetComponent<SaveSettings>().nick;
             }
             if (whatPlayer == 2)
             {
@@ -158,7 +158,7 @@ public class S_07 : MonoBehaviour
         {
             if (whatPlayer == 1)
             {
-                textTalk2.text = "" + gameScript.GetComponent<SaveSettings>().nick;
+                textTalk2.text = gameScript.GetComponent<SaveSettings>().nick;
             }
             if (whatPlayer == 2)
             {
@@ -195,12 +195,12 @@ public class S_07 : MonoBehaviour
         noAnimation = true;
         if (whereLoaction == false)
         {
-            textTalk1.text = "" + gameScript.GetComponent<Questions>().questionText.text;
+            textTalk1.text = gameScript.GetComponent<Questions>().questionText.text;
             animation.SetInteger("S_07", 11);
         }
         if (whereLoaction == true)
         {
-            textTalk2.text = "" + gameScript.GetComponent<Questions>().questionText.text;
+            textTalk2.text = gameScript.GetComponent<Questions>().questionText.text;
             animation.SetInteger("S_07", 12);
         }
     }

@@ -12,7 +12,7 @@ public class Settings : MonoBehaviour {
 
 	public void Start () {
 
-		playerName.text = string.Empty+ GetComponent<SaveSettings> ().nick;
+		playerName.text = GetComponent<SaveSettings> ().nick;
 		playerName.text = PlayerPrefs.GetString ("playerName");
 
 		toggleInt = PlayerPrefs.GetInt ("toggleInt");
@@ -30,7 +30,7 @@ public class Settings : MonoBehaviour {
 
 	public void FixedUpdate () {
 
-		GetComponent <SaveSettings> ().nick = GetComponent<Settings> ().playerName.text;
+		GetComponent <SaveSettings> ().nick = playerName.text;
 	}
 
 	public void Exit () {
