@@ -22,13 +22,13 @@ public class Game : MonoBehaviour
     public Text infoText_0;
     public Text infoText_1;
 
-    private GameObject gameScriptsManager_0;
-    private GameObject gameScriptsManager_1;
-    private GameObject gameScriptsManager_2;
-    private GameObject gameScriptsManager_3;
-    private GameObject gameScriptsManager_4;
-    private GameObject gameScriptsManager_5;
-    private GameObject gameScriptsManager_6;
+    private GameObject mainPlayer;
+    private GameObject player_1;
+    private GameObject player_2;
+    private GameObject player_3;
+    private GameObject player_4;
+    private GameObject player_5;
+    private GameObject player_6;
 
     public bool timerStop1;
     public bool timerStop2;
@@ -64,13 +64,13 @@ public class Game : MonoBehaviour
 
     public void Start()
     {
-        gameScriptsManager_0 = GameObject.Find("S_00");
-        gameScriptsManager_1 = GameObject.Find("S_01");
-        gameScriptsManager_2 = GameObject.Find("S_02");
-        gameScriptsManager_3 = GameObject.Find("S_03");
-        gameScriptsManager_4 = GameObject.Find("S_04");
-        gameScriptsManager_5 = GameObject.Find("S_05");
-        gameScriptsManager_6 = GameObject.Find("S_06");
+        mainPlayer = GameObject.Find("S_00");
+        player_1 = GameObject.Find("S_01");
+        player_2 = GameObject.Find("S_02");
+        player_3 = GameObject.Find("S_03");
+        player_4 = GameObject.Find("S_04");
+        player_5 = GameObject.Find("S_05");
+        player_6 = GameObject.Find("S_06");
 
         if (Advertisement.isSupported)
         {
@@ -243,30 +243,30 @@ public class Game : MonoBehaviour
     {
         if (playerRandom == 0 || playerRandom == 1 || playerRandom == 2 || playerRandom == 3 || playerRandom == 4 || playerRandom == 5 || playerRandom == 6)
         {
-            gameScriptsManager_0.GetComponent<S_00>().StartTimer = true;
+            mainPlayer.GetComponent<S_00>().StartTimer = true;
         }
         if (playerRandom == 7)
         {
             int startTimer_1_otvet = random.Next(0, randomAnswer.Length);
             if (startTimer_1_otvet == 0)
             {
-                gameScriptsManager_1.GetComponent<S_01>().StartTimer = true;
-                gameScriptsManager_1.GetComponent<S_01>().answerPlayer = 1;
+                player_1.GetComponent<S_01>().StartTimer = true;
+                player_1.GetComponent<S_01>().answerPlayer = 1;
             }
             if (startTimer_1_otvet == 1)
             {
-                gameScriptsManager_1.GetComponent<S_01>().StartTimer = true;
-                gameScriptsManager_1.GetComponent<S_01>().answerPlayer = 2;
+                player_1.GetComponent<S_01>().StartTimer = true;
+                player_1.GetComponent<S_01>().answerPlayer = 2;
             }
             if (startTimer_1_otvet == 2)
             {
-                gameScriptsManager_1.GetComponent<S_01>().StartTimer = true;
-                gameScriptsManager_1.GetComponent<S_01>().answerPlayer = 3;
+                player_1.GetComponent<S_01>().StartTimer = true;
+                player_1.GetComponent<S_01>().answerPlayer = 3;
             }
             if (startTimer_1_otvet == 3)
             {
-                gameScriptsManager_1.GetComponent<S_01>().StartTimer = true;
-                gameScriptsManager_1.GetComponent<S_01>().answerPlayer = 4;
+                player_1.GetComponent<S_01>().StartTimer = true;
+                player_1.GetComponent<S_01>().answerPlayer = 4;
             }
         }
         if (playerRandom == 8)
@@ -274,38 +274,38 @@ public class Game : MonoBehaviour
             int startTimer_2_otvet = random.Next(0, randomAnswer.Length);
             if (startTimer_2_otvet == 0)
             {
-                gameScriptsManager_2.GetComponent<S_02>().StartTimer = true;
-                gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 1;
+                player_2.GetComponent<S_02>().StartTimer = true;
+                player_2.GetComponent<S_02>().answerPlayer = 1;
             }
             if (startTimer_2_otvet == 1)
             {
-                gameScriptsManager_2.GetComponent<S_02>().StartTimer = true;
-                gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 1;
+                player_2.GetComponent<S_02>().StartTimer = true;
+                player_2.GetComponent<S_02>().answerPlayer = 1;
             }
             if (startTimer_2_otvet == 2)
             {
-                gameScriptsManager_2.GetComponent<S_02>().StartTimer = true;
-                gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 1;
+                player_2.GetComponent<S_02>().StartTimer = true;
+                player_2.GetComponent<S_02>().answerPlayer = 1;
             }
             if (startTimer_2_otvet == 3)
             {
                 int startTimer_2_otvetG = random.Next(0, randomAnswerG.Length);
-                gameScriptsManager_2.GetComponent<S_02>().StartTimer = true;
+                player_2.GetComponent<S_02>().StartTimer = true;
                 if (startTimer_2_otvetG == 0)
                 {
-                    gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 1;
+                    player_2.GetComponent<S_02>().answerPlayer = 1;
                 }
                 if (startTimer_2_otvetG == 1)
                 {
-                    gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 2;
+                    player_2.GetComponent<S_02>().answerPlayer = 2;
                 }
                 if (startTimer_2_otvetG == 2)
                 {
-                    gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 3;
+                    player_2.GetComponent<S_02>().answerPlayer = 3;
                 }
                 if (startTimer_2_otvetG == 3)
                 {
-                    gameScriptsManager_2.GetComponent<S_02>().answerPlayer = 4;
+                    player_2.GetComponent<S_02>().answerPlayer = 4;
                 }
             }
         }
@@ -314,38 +314,38 @@ public class Game : MonoBehaviour
             int startTimer_3_otvet = random.Next(0, randomAnswer.Length);
             if (startTimer_3_otvet == 0)
             {
-                gameScriptsManager_3.GetComponent<S_03>().StartTimer = true;
-                gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 1;
+                player_3.GetComponent<S_03>().StartTimer = true;
+                player_3.GetComponent<S_03>().answerPlayer = 1;
             }
             if (startTimer_3_otvet == 1)
             {
-                gameScriptsManager_3.GetComponent<S_03>().StartTimer = true;
-                gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 1;
+                player_3.GetComponent<S_03>().StartTimer = true;
+                player_3.GetComponent<S_03>().answerPlayer = 1;
             }
             if (startTimer_3_otvet == 2)
             {
-                gameScriptsManager_3.GetComponent<S_03>().StartTimer = true;
-                gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 1;
+                player_3.GetComponent<S_03>().StartTimer = true;
+                player_3.GetComponent<S_03>().answerPlayer = 1;
             }
             if (startTimer_3_otvet == 3)
             {
                 int startTimer_3_otvetG = random.Next(0, randomAnswerG.Length);
-                gameScriptsManager_3.GetComponent<S_03>().StartTimer = true;
+                player_3.GetComponent<S_03>().StartTimer = true;
                 if (startTimer_3_otvetG == 0)
                 {
-                    gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 1;
+                    player_3.GetComponent<S_03>().answerPlayer = 1;
                 }
                 if (startTimer_3_otvetG == 1)
                 {
-                    gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 2;
+                    player_3.GetComponent<S_03>().answerPlayer = 2;
                 }
                 if (startTimer_3_otvetG == 2)
                 {
-                    gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 3;
+                    player_3.GetComponent<S_03>().answerPlayer = 3;
                 }
                 if (startTimer_3_otvetG == 3)
                 {
-                    gameScriptsManager_3.GetComponent<S_03>().answerPlayer = 4;
+                    player_3.GetComponent<S_03>().answerPlayer = 4;
                 }
             }
         }
@@ -355,38 +355,38 @@ public class Game : MonoBehaviour
             if (startTimer_4_otvet == 0)
             {
                 int startTimer_4_otvetG = random.Next(0, randomAnswerG.Length);
-                gameScriptsManager_4.GetComponent<S_04>().StartTimer = true;
+                player_4.GetComponent<S_04>().StartTimer = true;
                 if (startTimer_4_otvetG == 0)
                 {
-                    gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 1;
+                    player_4.GetComponent<S_04>().answerPlayer = 1;
                 }
                 if (startTimer_4_otvetG == 1)
                 {
-                    gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 2;
+                    player_4.GetComponent<S_04>().answerPlayer = 2;
                 }
                 if (startTimer_4_otvetG == 2)
                 {
-                    gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 3;
+                    player_4.GetComponent<S_04>().answerPlayer = 3;
                 }
                 if (startTimer_4_otvetG == 3)
                 {
-                    gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 4;
+                    player_4.GetComponent<S_04>().answerPlayer = 4;
                 }
             }
             if (startTimer_4_otvet == 1)
             {
-                gameScriptsManager_4.GetComponent<S_04>().StartTimer = true;
-                gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 2;
+                player_4.GetComponent<S_04>().StartTimer = true;
+                player_4.GetComponent<S_04>().answerPlayer = 2;
             }
             if (startTimer_4_otvet == 2)
             {
-                gameScriptsManager_4.GetComponent<S_04>().StartTimer = true;
-                gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 3;
+                player_4.GetComponent<S_04>().StartTimer = true;
+                player_4.GetComponent<S_04>().answerPlayer = 3;
             }
             if (startTimer_4_otvet == 3)
             {
-                gameScriptsManager_4.GetComponent<S_04>().StartTimer = true;
-                gameScriptsManager_4.GetComponent<S_04>().answerPlayer = 4;
+                player_4.GetComponent<S_04>().StartTimer = true;
+                player_4.GetComponent<S_04>().answerPlayer = 4;
             }
         }
         if (playerRandom == 11)
@@ -394,23 +394,23 @@ public class Game : MonoBehaviour
             int startTimer_5_otvet = random.Next(0, randomAnswer.Length);
             if (startTimer_5_otvet == 0)
             {
-                gameScriptsManager_5.GetComponent<S_05>().StartTimer = true;
-                gameScriptsManager_5.GetComponent<S_05>().answerPlayer = 1;
+                player_5.GetComponent<S_05>().StartTimer = true;
+                player_5.GetComponent<S_05>().answerPlayer = 1;
             }
             if (startTimer_5_otvet == 1)
             {
-                gameScriptsManager_5.GetComponent<S_05>().StartTimer = true;
-                gameScriptsManager_5.GetComponent<S_05>().answerPlayer = 2;
+                player_5.GetComponent<S_05>().StartTimer = true;
+                player_5.GetComponent<S_05>().answerPlayer = 2;
             }
             if (startTimer_5_otvet == 2)
             {
-                gameScriptsManager_5.GetComponent<S_05>().StartTimer = true;
-                gameScriptsManager_5.GetComponent<S_05>().answerPlayer = 3;
+                player_5.GetComponent<S_05>().StartTimer = true;
+                player_5.GetComponent<S_05>().answerPlayer = 3;
             }
             if (startTimer_5_otvet == 3)
             {
-                gameScriptsManager_5.GetComponent<S_05>().StartTimer = true;
-                gameScriptsManager_5.GetComponent<S_05>().answerPlayer = 4;
+                player_5.GetComponent<S_05>().StartTimer = true;
+                player_5.GetComponent<S_05>().answerPlayer = 4;
             }
         }
         if (playerRandom == 12)
@@ -419,38 +419,38 @@ public class Game : MonoBehaviour
             if (startTimer_6_otvet == 0)
             {
                 int startTimer_6_otvetG = random.Next(0, randomAnswerG.Length);
-                gameScriptsManager_6.GetComponent<S_06>().StartTimer = true;
+                player_6.GetComponent<S_06>().StartTimer = true;
                 if (startTimer_6_otvetG == 0)
                 {
-                    gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 1;
+                    player_6.GetComponent<S_06>().answerPlayer = 1;
                 }
                 if (startTimer_6_otvetG == 1)
                 {
-                    gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 2;
+                    player_6.GetComponent<S_06>().answerPlayer = 2;
                 }
                 if (startTimer_6_otvetG == 2)
                 {
-                    gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 3;
+                    player_6.GetComponent<S_06>().answerPlayer = 3;
                 }
                 if (startTimer_6_otvetG == 3)
                 {
-                    gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 4;
+                    player_6.GetComponent<S_06>().answerPlayer = 4;
                 }
             }
             if (startTimer_6_otvet == 1)
             {
-                gameScriptsManager_6.GetComponent<S_06>().StartTimer = true;
-                gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 2;
+                player_6.GetComponent<S_06>().StartTimer = true;
+                player_6.GetComponent<S_06>().answerPlayer = 2;
             }
             if (startTimer_6_otvet == 2)
             {
-                gameScriptsManager_6.GetComponent<S_06>().StartTimer = true;
-                gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 3;
+                player_6.GetComponent<S_06>().StartTimer = true;
+                player_6.GetComponent<S_06>().answerPlayer = 3;
             }
             if (startTimer_6_otvet == 3)
             {
-                gameScriptsManager_6.GetComponent<S_06>().StartTimer = true;
-                gameScriptsManager_6.GetComponent<S_06>().answerPlayer = 4;
+                player_6.GetComponent<S_06>().StartTimer = true;
+                player_6.GetComponent<S_06>().answerPlayer = 4;
             }
         }
     }
